@@ -1,0 +1,105 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Trap that fires one reused projectile, sending it back to the muzzle every cooldown seconds.
+/// </summary>
+public class SpitDeath : MonoBehaviour, IButtonWork
+{
+    GameObject spit;
+    GameObject spike;
+    public float cooldown = 3f;
+    public float speed = 10f;
+    float scale;
+    float deathTime;
+    GameObject huy;
+    float rotation;
+    /// <summary>
+    /// Static, so the most recently started SpitDeath sets this value for every SpitCollide.
+    /// </summary>
+    public static bool Vis;
+    public bool Visible;
+    void Start()
+    {
+        Vis = Visible;
+        // Sign of the X scale picks the firing direction: 1 shoots left, -1 shoots right.
+        if (transform.localScale.x >= 0)
+        {
+            scale = 1;
+        }
+        else
+        {
+            scale = -1;
+        }
+
+        spit = (GameObject)Resources.Load("DeathBlocks/Death1", typeof(GameObject));
+        StartCoroutine("Shoot");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void DoSome()
+    {
+        // Trigger response: lifts the trap 5 units in local space.
+        this.transform.localPosition =  new Vector2(transform.localPosition.x, transform.localPosition.y + 5);
+    }
+
+    public void DoSome2()
+    {
+
+    }
+
+    public IEnumerator SetUnActive()
+    {
+        yield return new WaitForSeconds(0);
+    }
+
+    /// <summary>
+    /// Only one projectile is ever made; its impulse is applied once, and after that it is only
+    /// repositioned and made opaque again.
+    /// </summary>
+    IEnumerator Shoot()
+    {
+        huy = (GameObject)Instantiate(spit);
+
+        huy.transform.parent = transform;
+        huy.transform.position = transform.position;
+
+        // Rotations of 90 and 270 shoot down and up; the angle is truncated to int, so only exact
+        // values match.
+        if ((int)transform.eulerAngles.z == 90)
+        {
+            huy.transform.localRotation = Quaternion.Euler(0, 0, 180);
+            huy.transform.rigidbody2D.AddForce(Vector3.down * speed, ForceMode2D.Impulse);
+        }
+        else
+        {
+            if ((int)transform.eulerAngles.z == 270)
+            {
+                huy.transform.localRotation = Quaternion.Euler(0, 0, 180);
+                huy.transform.rigidbody2D.AddForce(Vector3.up * speed, ForceMode2D.Impulse);
+            }
+            else
+            {
+                if (scale > 0)
+                {
+                    // Flips the sprite so it faces the direction of travel.
+                    huy.transform.localScale = new Vector2(huy.transform.localScale.x * -1, huy.transform.localScale.y);
+                }
+                huy.transform.rigidbody2D.AddForce(Vector3.left * speed * scale, ForceMode2D.Impulse);
+            }
+        }
+       
+        while (true)
+        {
+            MusicManager.Spit();
+            yield return new WaitForSeconds(cooldown);
+            huy.transform.position = transform.position;
+            huy.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class TimeScore : MonoBehaviour {
+
+
+
+	public UILabel myLabel;
+
+    float timer2;
+    float timer;
+ 
+	// Use this for initialization
+	void Start () {
+
+        // The total play time is kept in whole seconds, so each session loses its fractional part
+        // when it starts.
+        timer = PlayerPrefs.GetInt("Time");
+		 
+	}
+	 
+	// Update is called once per frame
+	void Update () {
+		 timer += Time.deltaTime;
+		 // This writes to PlayerPrefs every frame. The value only changes once per whole second.
+		 PlayerPrefs.SetInt("Time", (int)timer);
+        if (!GameManager.TimerEnd)
+        {
+            timer2 += Time.deltaTime;
+            myLabel.text = "Time: " + (int)timer2;
+        }
+        else
+        {
+            // TimerEnd works as a one-shot signal: this stores the level time, clears the signal
+            // and saves the score. The array must have an index for LvlNumber.
+            GameManager.TimeArray[GameManager.LvlNumber] = (int)timer2;
+            GameManager.TimerEnd = false;
+            GameManager.SetScore ();
+        }
+
+	}
+    
+}
