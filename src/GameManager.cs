@@ -33,6 +33,7 @@ public class GameManager : MonoBehaviour {
     public static int StarsNumber;
     public static int GeneralScore;
     public static int lvl;
+    public static World world = new World();
 
 
     //JetPacks

@@ -32,6 +32,7 @@ public class HeroController : MonoBehaviour {
 	public static bool enemyBackLeft;
 	public static bool OnJump;
 	public static bool HeroJump;
+	public static bool win;
 
 	private GameObject Ground;
 	private GameObject Blood;

@@ -17,7 +17,9 @@ public class LevelObject : MonoBehaviour,ILevellObject {
     public void DeSerialize(string data)
     {
 
-        string[] values = new string[12];
+        string[] values = data.Split(';', '|');
+        ID = new System.Guid(values[0]);
+        GoType = (GameObjectTypes)int.Parse(values[1]);
     }
 
     #region ILevellObject

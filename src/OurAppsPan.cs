@@ -55,7 +55,7 @@ public class OurAppsPan : MonoBehaviour {
 	
 	bool downloaded = false;
 	
-	string url = "http://apps.example/games/OurApps.xml";
+	public string url = "http://apps.example/games/OurApps.xml";
 	string ss = string.Empty;
 
 	bool horizontal = true;//to define case of camera landscape or portrait
