@@ -125,28 +125,32 @@ public static class Scenes
 		Trap<DeathSpike>("Spike", 0, 20);
 		Box(Make("Fire", 2, 20)).tag = "Fire";
 		Make("FireTrap", 2, 21).AddComponent<DeathFire>();
-		var spit = Make("SpitTrap", 5, 20);
-		spit.AddComponent<SpitDeath>();
-		foreach (var (name, tag, y) in new[] { ("DeathCube", "DeathTag", 25f), ("DeathCubeBot", "DeathBot", 27f) })
+		ButtonWithWorks(2, 25);
+		Portal("Port1", "Port2", -4, 35);
+		Portal("Port2", "Port1", 4, 35);
+		var levelObjects = Make("LevelObjects", 0, 40);
+		foreach (var x in new[] { -2f, 2f }) Make("HighBlock", x, 0, levelObjects).AddComponent<LevelObject>().go_type = GameObjectTypes.HighBlock;
+	}
+
+	/// <summary>A button on the hero's path at x, and what it works at the given height off his path.</summary>
+	public static void ButtonWithWorks(float x, float height)
+	{
+		foreach (var (name, tag, y) in new[] { ("DeathCube", "DeathTag", 0f), ("DeathCubeBot", "DeathBot", 2f) })
 		{
-			var cube = Make(name, -8, y);
+			var cube = Make(name, -8, y + height);
 			cube.tag = tag;
 			cube.AddComponent<Rigidbody2D>().gravityScale = 0;
 		}
 		var works = new GameObject[]
 		{
-			Make("DeathWall", -8, 26).AddComponent<DeathWall>().gameObject,
-			Make("DeathWallBot", -8, 28).AddComponent<DeathWallBot>().gameObject,
-			Sprite(Make("Appear", -4, 27)).AddComponent<ObjectsAppear>().gameObject,
-			Sprite(Make("MovingBlock", 0, 27)).AddComponent<ObjectAction>().gameObject,
-			Sprite(Make("SlidingBlock", 4, 27)).AddComponent<ObjectMoveInGorizontal>().gameObject,
-			spit,
+			Make("DeathWall", -8, height + 1).AddComponent<DeathWall>().gameObject,
+			Make("DeathWallBot", -8, height + 3).AddComponent<DeathWallBot>().gameObject,
+			Sprite(Make("Appear", -4, height + 2)).AddComponent<ObjectsAppear>().gameObject,
+			Sprite(Make("MovingBlock", 0, height + 2)).AddComponent<ObjectAction>().gameObject,
+			Sprite(Make("SlidingBlock", 4, height + 2)).AddComponent<ObjectMoveInGorizontal>().gameObject,
+			Make("SpitTrap", 8, height + 2).AddComponent<SpitDeath>().gameObject,
 		};
-		Box(Make("LevelButton", 2, 0.2f), 0.8f, 0.4f, true).AddComponent<LevelButton>().Objects = works;
-		Portal("Port1", "Port2", -4, 35);
-		Portal("Port2", "Port1", 4, 35);
-		var levelObjects = Make("LevelObjects", 0, 40);
-		foreach (var x in new[] { -2f, 2f }) Make("HighBlock", x, 0, levelObjects).AddComponent<LevelObject>().go_type = GameObjectTypes.HighBlock;
+		Box(Make("LevelButton", x, 0.2f), 0.8f, 0.4f, true).AddComponent<LevelButton>().Objects = works;
 	}
 
 	/// <summary>What every level has: the managers, the background, the ground between two walls, "Start" and the hero.</summary>

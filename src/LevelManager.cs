@@ -131,17 +131,17 @@ public class LevelManager : MonoBehaviour
 
 				if (lvl == "A")
 				{
-					// i - (maxI - 11) maps the level to an index from 0 to 9; each tag array needs
+					// i - (maxI - 10) maps the level to an index from 0 to 9; each tag array needs
 					// ten objects, in the order FindGameObjectsWithTag returns them.
-					A[i - (maxI-11)].GetComponent<UILabel>().color = new Color(0f,0.52f,0f,1.0f);
+					A[i - (maxI-10)].GetComponent<UILabel>().color = new Color(0f,0.52f,0f,1.0f);
 				}
 				if (lvl == "B")
 				{
-					B[i - (maxI-11)].GetComponent<UILabel>().color = new Color(1f,0.4f,0f,1.0f);
+					B[i - (maxI-10)].GetComponent<UILabel>().color = new Color(1f,0.4f,0f,1.0f);
 				}
 				if (lvl == "C")
 				{
-					C[i - (maxI-11)].GetComponent<UILabel>().color = new Color(1.0f,0f,0f,1.0f);
+					C[i - (maxI-10)].GetComponent<UILabel>().color = new Color(1.0f,0f,0f,1.0f);
 				}
 
 

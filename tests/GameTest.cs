@@ -32,6 +32,17 @@ public abstract class GameTest
 	protected static GameObject Hero => GameObject.FindGameObjectWithTag("Player");
 	protected static bool Played(string clip) => Engine.Output.Contains("sound " + clip);
 
+	/// <summary>Opens a level built like the example's, with only the given objects besides the hero's ground and walls.</summary>
+	protected static void OpenLevel(int number, System.Action objects)
+	{
+		Engine.Scenes["Level"] = () =>
+		{
+			Scenes.LevelBase();
+			objects();
+		};
+		Open("Level" + number);
+	}
+
 	/// <summary>Loads a scene as the first one and runs its first frame.</summary>
 	protected static void Open(string scene)
 	{
