@@ -102,22 +102,13 @@ public static class Scenes
 	static void Level()
 	{
 		LevelBase();
-		foreach (var x in new[] { -4f, 0f, 4f }) Box(Make("Star", x, 0.5f), 0.5f, 0.5f, true).AddComponent<EveryCoinHelp>();
+		foreach (var x in new[] { -4f, 0f, 4f }) Star(x);
 		Box(Make("Exit", 8, 0.5f), 1, 1, true).AddComponent<Exit>();
-		var broken = Make("BrokenCube", 6, -0.5f);
-		Box(broken);
-		broken.AddComponent<BrokenCubes>().anim = broken.AddComponent<Animator>();
+		BrokenCube(6);
 
 		// Off the hero's path, above the level.
 		foreach (var x in new[] { -6f, 6f }) Box(Make("EnemyWall", x, 10), 1, 3).tag = "GameController";
-		var enemy = Make("Enemy", 0, 10);
-		enemy.tag = "Enemy";
-		enemy.transform.localScale = new Vector3(0.25f, 0.25f, 1);
-		enemy.AddComponent<Rigidbody2D>();
-		Box(enemy, 4, 4);
-		var enemyController = enemy.AddComponent<EnemyController>();
-		enemyController.anim = enemy.AddComponent<Animator>();
-		enemyController.Jump = true;
+		Enemy(0, 10);
 		Trap<SawLeft>("Saw", -8, 20);
 		Trap<SawRight>("SawRight", -6, 20);
 		Trap<SawTop>("SawTop", -4, 20);
@@ -130,6 +121,28 @@ public static class Scenes
 		Portal("Port2", "Port1", 4, 35);
 		var levelObjects = Make("LevelObjects", 0, 40);
 		foreach (var x in new[] { -2f, 2f }) Make("HighBlock", x, 0, levelObjects).AddComponent<LevelObject>().go_type = GameObjectTypes.HighBlock;
+	}
+
+	public static void Star(float x) => Box(Make("Star", x, 0.5f), 0.5f, 0.5f, true).AddComponent<EveryCoinHelp>();
+
+	/// <summary>A breakable cube set into the ground under the hero's path.</summary>
+	public static void BrokenCube(float x)
+	{
+		var broken = Box(Make("BrokenCube", x, -0.5f));
+		broken.AddComponent<BrokenCubes>().anim = broken.AddComponent<Animator>();
+	}
+
+	/// <summary>An enemy one unit wide, facing right, that hops with the hero.</summary>
+	public static EnemyController Enemy(float x, float y)
+	{
+		var enemy = Make("Enemy", x, y);
+		enemy.tag = "Enemy";
+		enemy.transform.localScale = new Vector3(0.25f, 0.25f, 1);
+		enemy.AddComponent<Rigidbody2D>();
+		var controller = Box(enemy, 4, 4).AddComponent<EnemyController>();
+		controller.anim = enemy.AddComponent<Animator>();
+		controller.Jump = true;
+		return controller;
 	}
 
 	/// <summary>A button on the hero's path at x, and what it works at the given height off his path.</summary>
