@@ -43,6 +43,13 @@ public abstract class GameTest
 		Open("Level" + number);
 	}
 
+	/// <summary>Taps an NGUI button, then runs the frames of the given seconds.</summary>
+	protected static void Tap(string button, float seconds)
+	{
+		Engine.Tap(button);
+		Engine.Run(seconds);
+	}
+
 	/// <summary>Loads a scene as the first one and runs its first frame.</summary>
 	protected static void Open(string scene)
 	{

@@ -19,13 +19,11 @@ public class MenuTests : GameTest
 		Assert.Equal(3 * (1920f / 1080f * 24f) / 30.01f, GameObject.Find("Title").transform.position.x, 3);
 		Assert.True(MainMusicTheme.track.isPlaying && MainMusicTheme.track.loop);
 
-		Engine.Tap("btn_Play");
-		Engine.Run(0.62f);
+		Tap("btn_Play", 0.62f);
 		Assert.Equal("SelectLevel", Application.loadedLevelName);
 		Assert.NotNull(GameObject.Find("MainTheme"));
 		Assert.True(MainMusicTheme.track.isPlaying);
-		Engine.Tap("1");
-		Engine.Run(0.62f);
+		Tap("1", 0.62f);
 		Assert.Equal("Level1", Application.loadedLevelName);
 		Assert.False(MainMusicTheme.track.isPlaying);
 	}
@@ -64,8 +62,7 @@ public class MenuTests : GameTest
 		Assert.Equal(new Color(1f, 0f, 0f), GameObject.FindGameObjectsWithTag("C")[3].GetComponent<UILabel>().color);
 		Assert.Equal(Color.white, GameObject.FindGameObjectsWithTag("A")[0].GetComponent<UILabel>().color);
 
-		Engine.Tap("13");
-		Engine.Run(0.62f);
+		Tap("13", 0.62f);
 		Assert.Equal("Level13", Application.loadedLevelName);
 	}
 
@@ -80,8 +77,7 @@ public class MenuTests : GameTest
 		PlayerPrefs.SetInt("CountA", aGrades - 1);
 		PlayerPrefs.SetInt("GeneralScore", score - 1);
 		Open("SelectLevel");
-		Engine.Tap("NextGrid");
-		Engine.Run(1f);
+		Tap("NextGrid", 1f);
 		Assert.Equal("SelectLevel", Application.loadedLevelName);
 		Assert.Equal(pack, GameManager.GridNumber);
 		Assert.Equal($"get {aGrades} A or {score} score to open \nnext levels", Text("NextGrid"));
@@ -90,18 +86,15 @@ public class MenuTests : GameTest
 
 		PlayerPrefs.SetInt("CountA", aGrades);
 		Open("SelectLevel");
-		Engine.Tap("NextGrid");
-		Engine.Run(0.62f);
+		Tap("NextGrid", 0.62f);
 		Assert.Equal(nextTitle, Text("NameGrid"));
-		Engine.Tap("btn_Back");
-		Engine.Run(0.62f);
+		Tap("btn_Back", 0.62f);
 		Assert.Equal(pack, GameManager.GridNumber);
 
 		PlayerPrefs.SetInt("CountA", 0);
 		PlayerPrefs.SetInt("GeneralScore", score);
 		Open("SelectLevel");
-		Engine.Tap("NextGrid");
-		Engine.Run(0.62f);
+		Tap("NextGrid", 0.62f);
 		Assert.Equal(pack + 1, GameManager.GridNumber);
 	}
 
@@ -110,14 +103,12 @@ public class MenuTests : GameTest
 	{
 		GameManager.GridNumber = 5;
 		Open("SelectLevel");
-		Engine.Tap("NextGrid");
-		Engine.Run(0.62f);
+		Tap("NextGrid", 0.62f);
 		Assert.Equal(5, GameManager.GridNumber);
 		Assert.Equal("You've opened all the levels!", Text("NextGrid"));
 
 		Open("Menu");
-		Engine.Tap("btn_Play");
-		Engine.Run(0.62f);
+		Tap("btn_Play", 0.62f);
 		Assert.Equal("Young Ashigaru", Text("NameGrid"));
 	}
 
@@ -125,22 +116,17 @@ public class MenuTests : GameTest
 	public void PauseRetryMenuAndExitButtons()
 	{
 		Open("Level4");
-		Engine.Tap("btn_Pause");
-		Engine.Run(0.62f);
+		Tap("btn_Pause", 0.62f);
 		Assert.Equal("MenuLevels", Application.loadedLevelName);
 		Assert.Equal("Pause", Find<UILabel>("ScoreLabel").text);
-		Engine.Tap("btn_Retry");
-		Engine.Run(0.62f);
+		Tap("btn_Retry", 0.62f);
 		Assert.Equal("Level4", Application.loadedLevelName);
 		Engine.Step();
-		Engine.Tap("btn_Pause");
-		Engine.Run(0.62f);
-		Engine.Tap("btn_Menu");
-		Engine.Run(0.62f);
+		Tap("btn_Pause", 0.62f);
+		Tap("btn_Menu", 0.62f);
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.True(GameManager.RetryLvl);
-		Engine.Tap("btn_Exit");
-		Engine.Run(0.62f);
+		Tap("btn_Exit", 0.62f);
 		Assert.True(Engine.Quit);
 		Assert.True(System.IO.File.Exists(PrefsFile));
 	}
@@ -150,8 +136,7 @@ public class MenuTests : GameTest
 	{
 		GameManager.LvlNumber = 3;
 		Open("MenuLevels");
-		Engine.Tap("btn_Next");
-		Engine.Run(0.62f);
+		Tap("btn_Next", 0.62f);
 		Assert.Equal("Level4", Application.loadedLevelName);
 	}
 
@@ -167,22 +152,19 @@ public class MenuTests : GameTest
 		PlayerPrefs.SetInt("CountA", aGrades - 1);
 		PlayerPrefs.SetInt("GeneralScore", score - 1);
 		Open("MenuLevels");
-		Engine.Tap("btn_Next");
-		Engine.Run(1.02f);
+		Tap("btn_Next", 1.02f);
 		Assert.Equal("SelectLevel", Application.loadedLevelName);
 
 		PlayerPrefs.SetInt("GeneralScore", score);
 		Open("MenuLevels");
-		Engine.Tap("btn_Next");
-		Engine.Run(0.62f);
+		Tap("btn_Next", 0.62f);
 		Assert.Equal("Level" + (level + 1), Application.loadedLevelName);
 
 		GameManager.LvlNumber = level;
 		PlayerPrefs.SetInt("CountA", aGrades);
 		PlayerPrefs.SetInt("GeneralScore", 0);
 		Open("MenuLevels");
-		Engine.Tap("btn_Next");
-		Engine.Run(0.62f);
+		Tap("btn_Next", 0.62f);
 		Assert.Equal("Level" + (level + 1), Application.loadedLevelName);
 	}
 
@@ -192,8 +174,7 @@ public class MenuTests : GameTest
 		GameManager.GridNumber = 5;
 		GameManager.LvlNumber = 50;
 		Open("MenuLevels");
-		Engine.Tap("btn_Next");
-		Engine.Run(3f);
+		Tap("btn_Next", 3f);
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 }
