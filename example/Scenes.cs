@@ -48,7 +48,8 @@ public static class Scenes
 			Make("Sprite", 0, 0, Label("Tip1", tips, "Jump!")).AddComponent<UISprite>();
 			Make("ArrowBigRight", 0, 0, tips).AddComponent<UISprite>();
 			Make("ArrowBigLeft", 0, 0, tips).AddComponent<UISprite>();
-			Label("Time", root).AddComponent<TimeScore>().myLabel = root.transform.Find("Time").GetComponent<UILabel>();
+			var time = Label("Time", root);
+			time.AddComponent<TimeScore>().myLabel = time.GetComponent<UILabel>();
 			Button(Make("btn_Pause", 0, 0, root), "PauseMenu");
 		};
 		Engine.Prefabs["Buttons/ButtonUI"] = button =>
@@ -72,8 +73,10 @@ public static class Scenes
 		play.AddComponent<MenuButtons>();
 		Button(play, "SelectLvl");
 		Make("Title", 3, 5).AddComponent<RepositionMenu>();
-		Label("Score", null).AddComponent<ShowGeneralScore>().label = GameObject.Find("Score").GetComponent<UILabel>();
-		Label("Record", null).AddComponent<DeathAndTimeScore>().MyLabl = GameObject.Find("Record").GetComponent<UILabel>();
+		var score = Label("Score", null);
+		score.AddComponent<ShowGeneralScore>().label = score.GetComponent<UILabel>();
+		var record = Label("Record", null);
+		record.AddComponent<DeathAndTimeScore>().MyLabl = record.GetComponent<UILabel>();
 		Button(Make("btn_Exit"), "Exit");
 		var apps = Make("OurApps").AddComponent<OurAppsPan>();
 		apps.url = OurAppsUrl;
@@ -175,8 +178,9 @@ public static class Scenes
 		background.AddComponent<SpriteRenderer>();
 		background.AddComponent<ChahgeBG>();
 		background.AddComponent<ScalerAll>();
-		Make("Grass", 0, -1).AddComponent<SpriteRenderer>();
-		GameObject.Find("Grass").AddComponent<Scaler>();
+		var grass = Make("Grass", 0, -1);
+		grass.AddComponent<SpriteRenderer>();
+		grass.AddComponent<Scaler>();
 		Make("Start", -8, 0.45f).tag = "Start";
 		Box(Make("Ground", 0, -0.5f), 40, 1);
 		foreach (var x in new[] { -10f, 10f })
@@ -193,8 +197,8 @@ public static class Scenes
 		Make("MusicManager").AddComponent<MusicManager>();
 		foreach (var star in new[] { "Star1", "Star2", "Star3" }) Make(star).AddComponent<UISprite>();
 		foreach (var grade in new[] { "A", "B", "C" }) Label(grade, null, grade);
-		Label("ScoreLabel", null);
-		Make("ScoreManager").AddComponent<ScoreManager>().Score = GameObject.Find("ScoreLabel").GetComponent<UILabel>();
+		var label = Label("ScoreLabel", null);
+		Make("ScoreManager").AddComponent<ScoreManager>().Score = label.GetComponent<UILabel>();
 		Button(Make("btn_Next"), "NextLvl");
 		Button(Make("btn_Retry"), "RetryLvl");
 		Button(Make("btn_Menu"), "ToMenu");
