@@ -220,9 +220,10 @@ public class ScoreManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Each counter steps by a tenth of its total, so a score of 250 shows 50, 75, …, 250 after
-    /// nine 0.05 s waits. Because scores are multiples of 10, the last step lands exactly on the
-    /// score.
+    /// The score and the total step by a tenth of the score, so a score of 250 shows 50, 75, …,
+    /// 250 after nine 0.05 s waits; because scores are multiples of 10, the last step lands exactly
+    /// on them. The time steps by 2 below 50 s, a fifth of it from 50 and a tenth from 100, and its
+    /// last step is held at the level's time.
     /// </summary>
     IEnumerator ScorePlus()
     {
@@ -276,7 +277,7 @@ public class ScoreManager : MonoBehaviour
         // With a time of 0 the loop never runs and the Time line stays blank.
         while (prom2 < GameManager.TimeArray[GameManager.LvlNumber])
         {
-            prom2 = prom2 + prom1;
+            prom2 = System.Math.Min(prom2 + prom1, GameManager.TimeArray[GameManager.LvlNumber]);
             time = prom2.ToString();
             yield return new WaitForSeconds(0.01f);
             Score.text = "Score: " + prom + "\nStars: "+ "\nTime: " + time + "\nGeneral: " + generalScore;

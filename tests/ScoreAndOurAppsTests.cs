@@ -8,7 +8,7 @@ public class ScoreAndOurAppsTests : GameTest
 
 	[Theory]
 	[InlineData(3, 24, "", false, 0, "Score: 250\nStars: \nTime: 24\nGeneral: 250", 250, "A", 1)]
-	[InlineData(2, 44, "C", true, 100, "Score: 150\nStars: \nTime: 44\nGeneral: 200", 200, "B", 0)]
+	[InlineData(2, 45, "C", true, 100, "Score: 150\nStars: \nTime: 45\nGeneral: 200", 200, "B", 0)]
 	[InlineData(1, 130, "A", false, 300, "Score: 10\nStars: \nTime: 130\nGeneral: 300", 300, "A", 0)]
 	public void ScoreScreenScoresStarsAndTimeSavesGradeAndTotalAndCountsThemUp(
 		int stars, int time, string grade, bool retry, int total, string text, int newTotal, string newGrade, int aCount)
