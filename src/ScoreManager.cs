@@ -126,7 +126,7 @@ public class ScoreManager : MonoBehaviour
                 }
                 else
                 {
-                    GameManager.Score[GameManager.lvl] = AllScore;
+                    GameManager.Score[GameManager.lvl] = System.Math.Max(AllScore, GameManager.Score[GameManager.lvl]);
                 }
             }
             else
@@ -141,12 +141,12 @@ public class ScoreManager : MonoBehaviour
             {
                 if (AllScore > GameManager.Score[GameManager.lvl])
                 {
-                    GameManager.GeneralScore = GameManager.GeneralScore + AllScore - 100;
+                    GameManager.GeneralScore = GameManager.GeneralScore + AllScore - GameManager.Score[GameManager.lvl];
                     GameManager.Score[GameManager.lvl] = AllScore;
                 }
                 else
                 {
-                    GameManager.Score[GameManager.lvl] = AllScore;
+                    GameManager.Score[GameManager.lvl] = System.Math.Max(AllScore, GameManager.Score[GameManager.lvl]);
                 }
             }
             else
@@ -161,12 +161,12 @@ public class ScoreManager : MonoBehaviour
             {
                 if (AllScore > GameManager.Score[GameManager.lvl])
                 {
-                    GameManager.GeneralScore = GameManager.GeneralScore + AllScore - 50;
+                    GameManager.GeneralScore = GameManager.GeneralScore + AllScore - GameManager.Score[GameManager.lvl];
                     GameManager.Score[GameManager.lvl] = AllScore;
                 }
                 else
                 {
-                    GameManager.Score[GameManager.lvl] = AllScore;
+                    GameManager.Score[GameManager.lvl] = System.Math.Max(AllScore, GameManager.Score[GameManager.lvl]);
                 }
             }
             else

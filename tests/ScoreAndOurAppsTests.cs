@@ -7,13 +7,16 @@ public class ScoreAndOurAppsTests : GameTest
 	static float Alpha(string name) => GameObject.Find(name).GetComponent<UIWidget>().alpha;
 
 	[Theory]
-	[InlineData(3, 24, "", false, 0, "Score: 250\nStars: \nTime: 24\nGeneral: 250", 250, "A", 1)]
-	[InlineData(2, 45, "C", true, 100, "Score: 150\nStars: \nTime: 45\nGeneral: 200", 200, "B", 0)]
-	[InlineData(1, 130, "A", false, 300, "Score: 10\nStars: \nTime: 130\nGeneral: 300", 300, "A", 0)]
+	[InlineData(3, 24, "", false, 0, 0, "Score: 250\nStars: \nTime: 24\nGeneral: 250", 250, "A", 1, 250)]
+	[InlineData(2, 45, "C", true, 90, 100, "Score: 150\nStars: \nTime: 45\nGeneral: 160", 160, "B", 0, 150)]
+	[InlineData(3, 24, "B", true, 150, 400, "Score: 250\nStars: \nTime: 24\nGeneral: 500", 500, "A", 1, 250)]
+	[InlineData(1, 130, "", true, 50, 300, "Score: 10\nStars: \nTime: 130\nGeneral: 300", 300, "C", 0, 50)]
+	[InlineData(1, 130, "A", false, 0, 300, "Score: 10\nStars: \nTime: 130\nGeneral: 300", 300, "A", 0, 0)]
 	public void ScoreScreenScoresStarsAndTimeSavesGradeAndTotalAndCountsThemUp(
-		int stars, int time, string grade, bool retry, int total, string text, int newTotal, string newGrade, int aCount)
+		int stars, int time, string grade, bool retry, int best, int total, string text, int newTotal, string newGrade, int aCount, int newBest)
 	{
 		GameManager.LvlNumber = GameManager.lvl = 3;
+		GameManager.Score[3] = best;
 		GameManager.StarsNumber = stars;
 		GameManager.TimeArray[3] = time;
 		GameManager.RetryLvl = retry;
@@ -25,6 +28,7 @@ public class ScoreAndOurAppsTests : GameTest
 		Assert.Equal(newTotal, PlayerPrefs.GetInt("GeneralScore"));
 		Assert.Equal(newGrade, PlayerPrefs.GetString("3"));
 		Assert.Equal(aCount, PlayerPrefs.GetInt("CountA"));
+		Assert.Equal(newBest, GameManager.Score[3]);
 		Assert.Equal(new[] { 1f, stars > 1 ? 1f : 0f, stars > 2 ? 1f : 0f }, new[] { Alpha("Star1"), Alpha("Star2"), Alpha("Star3") });
 		var shown = stars == 3 ? "A" : stars == 2 ? "B" : "C";
 		Assert.Equal(new[] { shown == "A", shown == "B", shown == "C" }, new[] { "A", "B", "C" }.Select(g => Alpha(g) == 1f));
