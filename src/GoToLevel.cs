@@ -114,12 +114,12 @@ public class GoToLevel : MonoBehaviour
 
 	IEnumerator NextLvlE ()
 	{
-		// Finishing level 50 plays the stars sound and loads the menu, but the coroutine does not
-		// stop there. It falls through into the switch below, which can start a second load.
+		// Finishing level 50 plays the stars sound and loads the menu, and the coroutine stops there.
 		if (GameManager.LvlNumber == 50) {
             MusicManager.GetStars();
 			yield return new WaitForSeconds (1f);
 			Application.LoadLevel ("Menu");
+			yield break;
 		}
 		// Each grid covers ten levels. Its last level (10, 20, 30, 40) moves on into the next grid
 		// only if count reaches 5 per grid (5, 10, 15, 20) or GeneralScore reaches 1500 per grid
@@ -263,8 +263,7 @@ public class GoToLevel : MonoBehaviour
 			}
 			break;
 		case 5:
-			// Level 50 is the last level, so there is no next level to load and the player is sent
-			// back to level select.
+			// Level 50 is the last level and loads the menu above, so it does not get this far.
 			if (GameManager.LvlNumber == 50) {
 				MusicManager.Ough ();
 				yield return new WaitForSeconds (1f);
