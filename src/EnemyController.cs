@@ -55,9 +55,7 @@ public class EnemyController : MonoBehaviour {
 			timer = 0f;		
 		}
 		if (timer == 0f) {
-			// Counts fixedDeltaTime inside Update, so the cooldown length depends on frame rate,
-			// not real seconds.
-			timer2 += Time.fixedDeltaTime;
+			timer2 += Time.deltaTime;
 			if (timer2 >= 1) {
 				timer2 = 0f;
 				CanJump = true;
@@ -66,7 +64,7 @@ public class EnemyController : MonoBehaviour {
 
 		// Only jumps while the hero is jumping, so enemies mirror the hero's jumps.
 		if (HeroController.HeroJump && CanJump && (Jump)) {
-			timer += Time.fixedDeltaTime;
+			timer += Time.deltaTime;
 			Speed = MoveSpeed;
 			anim.SetBool("Jump", true);
 			GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, 0);
@@ -102,9 +100,7 @@ public class EnemyController : MonoBehaviour {
 			}
 			if(HeroController.enemySpottedLeft == true) {
 				MusicManager.Enemy();
-				// speedVec is multiplied in here and again in Translate, so this gives AttackSpeed
-				// in the same direction as the right-hand case.
-				Speed = AttackSpeed * speedVec;
+				Speed = AttackSpeed;
 				anim.SetBool("Attack", true);
 			}
 			

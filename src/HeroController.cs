@@ -107,28 +107,28 @@ public class HeroController : MonoBehaviour {
 
 		// Within 10 units and the enemy faces him: spotted. Same side but the enemy faces away:
 		// the "Back" flags.
-		if(hitRight.distance <= 10 && (hitRight.collider.tag == "Enemy") && EnemyController.Orien == "Left") {
+		if(hitRight.distance <= 10 && hitRight.collider != null && (hitRight.collider.tag == "Enemy") && EnemyController.Orien == "Left") {
 			enemySpottedRight = true;
 		}
 		else {
 			enemySpottedRight = false;
 		}
 
-		if(hitLeft.distance <= 10 && (hitLeft.collider.tag == "Enemy") && EnemyController.Orien == "Right") {
+		if(hitLeft.distance <= 10 && hitLeft.collider != null && (hitLeft.collider.tag == "Enemy") && EnemyController.Orien == "Right") {
 			enemySpottedLeft = true;
 		}
 		else {
 			enemySpottedLeft = false;
 		}
 
-		if(hitRight.distance <= 10 && (hitRight.collider.tag == "Enemy") && EnemyController.Orien == "Right") {
+		if(hitRight.distance <= 10 && hitRight.collider != null && (hitRight.collider.tag == "Enemy") && EnemyController.Orien == "Right") {
 			enemyBackRight = true;
 		}
 		else {
 			enemyBackRight = false;
 		}
 
-		if(hitLeft.distance <= 10 && (hitLeft.collider.tag == "Enemy") && EnemyController.Orien == "Left") {
+		if(hitLeft.distance <= 10 && hitLeft.collider != null && (hitLeft.collider.tag == "Enemy") && EnemyController.Orien == "Left") {
 			enemyBackLeft = true;
 		}
 		else {
@@ -136,11 +136,11 @@ public class HeroController : MonoBehaviour {
 		}
 
 
-		if (hitRight.collider.tag == "Cube" || hitLeft.collider.tag == "Cube" || hitDown.collider.tag == "Cube"){
+		if ((hitRight.collider != null && hitRight.collider.tag == "Cube") || (hitLeft.collider != null && hitLeft.collider.tag == "Cube") || (hitDown.collider != null && hitDown.collider.tag == "Cube")){
 			if (hitRight.distance <= distanceRay || hitLeft.distance <= distanceRay){
-				// The down ray has infinite length; 99999.3 works as a threshold separating a real
-				// ground hit from a far one.
-				if (hitDown.distance < 99999.3f) {
+				// The hero stands on the ground when the down ray meets a collider within distanceRay;
+				// next to a cube in the air he cannot jump.
+				if (hitDown.collider == null || hitDown.distance > distanceRay) {
 					NoBlock = true;
 				}
 				else {
@@ -163,7 +163,7 @@ public class HeroController : MonoBehaviour {
 
 	IEnumerator Jump()
 	{
-		if (hitRight.distance <= distanceRay || hitLeft.distance <= distanceRay || hitDown.distance >= 99999.3f)  {
+		if (hitRight.distance <= distanceRay || hitLeft.distance <= distanceRay || (hitDown.collider != null && hitDown.distance <= distanceRay))  {
 
 			if(NoBlock == false && jumpBitch == false) {
 
@@ -185,7 +185,7 @@ public class HeroController : MonoBehaviour {
 					}
 				}
 
-				if (hitDown.distance >= 99999.3f)
+				if (hitDown.collider != null && hitDown.distance <= distanceRay)
 				{
 					HeroJump = false;
 					MusicManager.track1.volume = 1;

@@ -69,16 +69,16 @@ public class SpitDeath : MonoBehaviour, IButtonWork
         huy.transform.parent = transform;
         huy.transform.position = transform.position;
 
-        // Rotations of 90 and 270 shoot down and up; the angle is truncated to int, so only exact
-        // values match.
-        if ((int)transform.eulerAngles.z == 90)
+        // Rotations of 90 and 270 shoot down and up; the angle is rounded, so a value read back a
+        // little off the whole degree still matches.
+        if ((int)System.Math.Round(transform.eulerAngles.z) == 90)
         {
             huy.transform.localRotation = Quaternion.Euler(0, 0, 180);
             huy.transform.rigidbody2D.AddForce(Vector3.down * speed, ForceMode2D.Impulse);
         }
         else
         {
-            if ((int)transform.eulerAngles.z == 270)
+            if ((int)System.Math.Round(transform.eulerAngles.z) == 270)
             {
                 huy.transform.localRotation = Quaternion.Euler(0, 0, 180);
                 huy.transform.rigidbody2D.AddForce(Vector3.up * speed, ForceMode2D.Impulse);

@@ -71,15 +71,15 @@ public class LevelTests : GameTest
 			Block("Fire", -9.5f, 0.5f, "Fire");
 		});
 		var first = Hero;
-		Engine.Run(0.5f);
+		Engine.Run(0.3f);
 		Assert.InRange(first.transform.position.x, -6.2f, -5.6f);
-		Engine.Run(1f);
+		Engine.Run(0.5f);
 		Assert.True(first.GetComponent<HeroController>().speed < 0 && first.transform.localScale.x < 0);
 		Assert.InRange(first.transform.position.x, -6f, -4f);
 		Engine.Run(0.9f);
 		Assert.Equal(0.5f, first.transform.localScale.y);
 		Assert.True(first.GetComponent<Animator>().GetBool("DeathSmoke"));
-		Engine.Run(1f);
+		Engine.Run(0.7f);
 		Assert.True(first == null);
 		Assert.NotSame(first, Hero);
 		Assert.InRange(Hero.transform.position.x, -8f, -6f);
@@ -89,14 +89,44 @@ public class LevelTests : GameTest
 	[Theory]
 	[InlineData("GameController", true)]
 	[InlineData("Cube", false)]
-	public void HeroJumpsOnAClickNextToAWallButNotNextToACube(string tag, bool jumps)
+	public void HeroInTheAirJumpsOnAClickNextToAWallButNotNextToACube(string tag, bool jumps)
 	{
-		OpenLevel(1, () => Block("Block", -6.6f, 0.5f, tag));
+		OpenLevel(1, () => Block("Block", -6.6f, 3.5f, tag));
+		Hero.transform.position = new Vector3(-8, 3.5f, 0);
 		Engine.Press(KeyCode.Mouse0);
 		Engine.Step();
 		Assert.Equal(jumps, HeroController.HeroJump);
 		Assert.Equal(jumps ? 5.5f : 0f, Hero.rigidbody2D.velocity.y);
 		Assert.Equal(jumps, Played("Audio/Sounds/Jump2"));
+	}
+
+	[Fact]
+	public void HeroJumpsFromTheGroundNextToACubeAndLandsToRunAtGroundSpeed()
+	{
+		OpenLevel(1, () => Block("Block", -6.6f, 0.5f, "Cube"));
+		var hero = Hero.GetComponent<HeroController>();
+		Assert.Equal(7f, hero.speed);
+		Engine.Press(KeyCode.Mouse0);
+		Engine.Run(0.1f);
+		Assert.True(HeroController.HeroJump);
+		Assert.Equal(0f, MusicManager.track1.volume);
+		Assert.Equal(4f, hero.speed);
+		Engine.Run(0.3f);
+		Assert.False(HeroController.HeroJump || HeroController.OnJump);
+		Assert.Equal(1f, MusicManager.track1.volume);
+		Assert.Equal(7f, hero.speed);
+	}
+
+	[Theory]
+	[InlineData("Wall", 7f)]
+	[InlineData("Ground", 4f)]
+	public void HeroRunsOnWhereHisRaysMeetNothing(string missing, float speed)
+	{
+		OpenLevel(1, () => { });
+		for (GameObject go; (go = GameObject.Find(missing)) != null;) go.SetActive(false);
+		Engine.Run(0.1f);
+		Assert.InRange(Hero.transform.position.x, -7.6f, -6.5f);
+		Assert.Equal(speed, Hero.GetComponent<HeroController>().speed);
 	}
 
 	[Fact]
@@ -139,6 +169,25 @@ public class LevelTests : GameTest
 		Assert.Equal(x - 0.2f, enemy.transform.position.x, 3);
 	}
 
+	[Fact]
+	public void EveryEnemyChargesTheWayItFacesWhenTheHeroSpotsOneOnHisLeft()
+	{
+		EnemyController other = null, spotted = null;
+		OpenLevel(1, () =>
+		{
+			other = Scenes.Enemy(0, 10);
+			spotted = Scenes.Enemy(-9, 0.5f);
+		});
+		other.speedVec = -1;
+		other.transform.localScale = new Vector3(-0.25f, 0.25f, 1);
+		Engine.Run(0.04f);
+		Assert.True(HeroController.enemySpottedLeft);
+		var x = other.transform.position.x;
+		Engine.Step();
+		Assert.Equal(x - 0.2f, other.transform.position.x, 3);
+		Assert.True(spotted.Speed > 0);
+	}
+
 	[Theory]
 	[InlineData(typeof(SawLeft), "Sprites/BloodSawLeft")]
 	[InlineData(typeof(SawRight), "Sprites/BloodSaw")]
@@ -152,7 +201,7 @@ public class LevelTests : GameTest
 			typeof(Scenes).GetMethod("Trap").MakeGenericMethod(saw).Invoke(null, new object[] { "Saw", -12f, 0.5f });
 		});
 		var first = Hero;
-		Engine.Run(2.5f);
+		Engine.Run(1.5f);
 		Assert.True(first == null);
 		Assert.Equal(1, GameManager.DieCount);
 		Assert.StartsWith("Audio/Sounds/", MusicManager.track3.clip.name);
@@ -222,6 +271,15 @@ public class LevelTests : GameTest
 		Assert.NotNull(GameObject.Find("Fire"));
 	}
 
+	[Theory]
+	[InlineData(89.9999f, -10f)]
+	[InlineData(269.9999f, 10f)]
+	public void SpitTrapTurnedDownOrUpFiresThatWay(float angle, float velocity)
+	{
+		OpenLevel(1, () => Scenes.Make("SpitTrap", 0, 20).AddComponent<SpitDeath>().transform.localRotation = Quaternion.Euler(0, 0, angle));
+		Assert.Equal(new Vector2(0, velocity), GameObject.Find("Death1").rigidbody2D.velocity);
+	}
+
 	[Fact]
 	public void LevelButtonWorksTheObjectsSetOnIt()
 	{
@@ -277,10 +335,10 @@ public class LevelTests : GameTest
 		Assert.True(first == null);
 		Assert.True(Played("Audio/Experiment/Portal"));
 		Assert.InRange(enemy.transform.position.x, 10.2f, 11f);
-		Engine.Run(1f);
+		Engine.Run(0.7f);
 		Assert.InRange(Hero.transform.position.x, 5.85f, 6.6f);
 		Assert.Equal(0.7f, GameObject.Find("Port1").transform.localScale.x);
-		Engine.Run(5f);
+		Engine.Run(3.4f);
 		Assert.InRange(Hero.transform.position.x, -7.5f, -5.59f);
 		Assert.True(Hero.transform.localScale.x < 0);
 		Assert.Equal(-1, GameManager.direction);
@@ -301,13 +359,13 @@ public class LevelTests : GameTest
 	{
 		PlayerPrefs.SetInt("Time", 100);
 		Open("Level1");
-		Engine.Run(4f);
+		Engine.Run(3f);
 		Assert.True(Played("Audio/Sounds/HeroAppear"));
 		Assert.Equal(0, GameManager.direction);
 		Assert.NotEqual(0f, Hero.transform.eulerAngles.z);
-		Assert.Equal(3, GameManager.TimeArray[1]);
-		Assert.Equal(3, PlayerPrefs.GetInt("Level1"));
-		Assert.Equal(104, PlayerPrefs.GetInt("Time"));
+		Assert.Equal(2, GameManager.TimeArray[1]);
+		Assert.Equal(2, PlayerPrefs.GetInt("Level1"));
+		Assert.Equal(103, PlayerPrefs.GetInt("Time"));
 		Engine.Run(2f);
 		Assert.Equal("MenuLevels", Application.loadedLevelName);
 		var record = new Guid().ToString() + ";1|";
