@@ -41,6 +41,9 @@ public class HeroController : MonoBehaviour {
 	private bool NoBlock;
 	private bool Alive;
 	private bool RunOrJumpMusic;
+
+	// The hero stands on the ground when the down ray meets a collider within distanceRay.
+	private bool Grounded { get { return hitDown.collider != null && hitDown.distance <= distanceRay; } }
 	
 	void Awake()
 	{
@@ -138,9 +141,8 @@ public class HeroController : MonoBehaviour {
 
 		if ((hitRight.collider != null && hitRight.collider.tag == "Cube") || (hitLeft.collider != null && hitLeft.collider.tag == "Cube") || (hitDown.collider != null && hitDown.collider.tag == "Cube")){
 			if (hitRight.distance <= distanceRay || hitLeft.distance <= distanceRay){
-				// The hero stands on the ground when the down ray meets a collider within distanceRay;
-				// next to a cube in the air he cannot jump.
-				if (hitDown.collider == null || hitDown.distance > distanceRay) {
+				// Next to a cube in the air he cannot jump.
+				if (!Grounded) {
 					NoBlock = true;
 				}
 				else {
@@ -163,7 +165,7 @@ public class HeroController : MonoBehaviour {
 
 	IEnumerator Jump()
 	{
-		if (hitRight.distance <= distanceRay || hitLeft.distance <= distanceRay || (hitDown.collider != null && hitDown.distance <= distanceRay))  {
+		if (hitRight.distance <= distanceRay || hitLeft.distance <= distanceRay || Grounded)  {
 
 			if(NoBlock == false && jumpBitch == false) {
 
@@ -185,7 +187,7 @@ public class HeroController : MonoBehaviour {
 					}
 				}
 
-				if (hitDown.collider != null && hitDown.distance <= distanceRay)
+				if (Grounded)
 				{
 					HeroJump = false;
 					MusicManager.track1.volume = 1;
