@@ -23,7 +23,7 @@ public class Exit : MonoBehaviour {
         if (coll.gameObject.tag == "Player")
         {
             HeroController.win = true;
-            HeroController.jumpBitch = true;
+            HeroController.jumpLocked = true;
             ScoreManager.Pause = false;
             GameManager.TimerEnd = true;
             MusicManager.track1.volume = 0;
@@ -45,7 +45,7 @@ public class Exit : MonoBehaviour {
             }
 
             Destroy(coll.gameObject);
-            HeroController.jumpBitch = false;
+            HeroController.jumpLocked = false;
             // Saved before the scene load so progress is kept.
             GameManager.world.SaveLvl();
             Application.LoadLevel("MenuLevels");

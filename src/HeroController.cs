@@ -25,7 +25,7 @@ public class HeroController : MonoBehaviour {
 	private RaycastHit2D hitDown;
 
 	public static bool play;
-	public static bool jumpBitch;
+	public static bool jumpLocked;
 	public static bool enemySpottedRight;
 	public static bool enemySpottedLeft;
 	public static bool enemyBackRight;
@@ -38,8 +38,8 @@ public class HeroController : MonoBehaviour {
 	private GameObject Blood;
 	private GameObject Smoke;
 
-	private bool NoBlock;
-	private bool Alive;
+	private bool CubeBlocksJump;
+	private bool Dying;
 	private bool RunOrJumpMusic;
 
 	// The hero stands on the ground when the down ray meets a collider within distanceRay.
@@ -53,7 +53,7 @@ public class HeroController : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		jumpBitch = false;
+		jumpLocked = false;
 		Blood = Resources.Load("Blood", typeof(GameObject)) as GameObject;
 		Ground = GameObject.FindGameObjectWithTag("Start");
 		Smoke = Resources.Load("Smoke", typeof(GameObject)) as GameObject;
@@ -64,9 +64,8 @@ public class HeroController : MonoBehaviour {
 	}
 	
 	void Music() {
-		// Alive is true only while dying, so run music starts only for a living hero on the
-		// ground.
-		if(OnJump == false && Alive == false) {
+		// Run music starts only for a living hero on the ground.
+		if(OnJump == false && Dying == false) {
 			MusicManager.RunMusic();
 		}
 	}
@@ -85,8 +84,8 @@ public class HeroController : MonoBehaviour {
 		GetComponent<Rigidbody2D>().gravityScale = gravity;
 
 
-		// Alive is set during the death sequence; the hero stops running then.
-		if(Alive == false) {
+		// Dying is set during the death sequence; the hero stops running then.
+		if(Dying == false) {
 			transform.Translate(Vector2.right * Time.deltaTime * speed * GameManager.direction);
 		}
 
@@ -105,7 +104,7 @@ public class HeroController : MonoBehaviour {
 		hitLeft = Physics2D.Raycast(transform.position, -Vector2.right, Mathf.Infinity);
 		hitRight = Physics2D.Raycast(transform.position, Vector2.right, Mathf.Infinity);
 		hitDown = Physics2D.Raycast(transform.position, -Vector2.up, Mathf.Infinity);
-		Vector3 down = new Vector3(0, -1.2f, 0);
+		Vector3 down = new Vector3(0, -distanceRay, 0);
 		Debug.DrawLine(transform.position, transform.position + down, Color.red);
 
 		// Within 10 units and the enemy faces him: spotted. Same side but the enemy faces away:
@@ -143,18 +142,18 @@ public class HeroController : MonoBehaviour {
 			if (hitRight.distance <= distanceRay || hitLeft.distance <= distanceRay){
 				// Next to a cube in the air he cannot jump.
 				if (!Grounded) {
-					NoBlock = true;
+					CubeBlocksJump = true;
 				}
 				else {
-					NoBlock = false;
+					CubeBlocksJump = false;
 				}
 			}
 			else {
-				NoBlock = false;
+				CubeBlocksJump = false;
 			}
 		}
 		else {
-			NoBlock = false;
+			CubeBlocksJump = false;
 		}
 		 
 		time = Time.time;
@@ -167,7 +166,7 @@ public class HeroController : MonoBehaviour {
 	{
 		if (hitRight.distance <= distanceRay || hitLeft.distance <= distanceRay || Grounded)  {
 
-			if(NoBlock == false && jumpBitch == false) {
+			if(CubeBlocksJump == false && jumpLocked == false) {
 
 				if (Input.GetKeyDown(KeyCode.Mouse0))
 				{
@@ -179,11 +178,11 @@ public class HeroController : MonoBehaviour {
 					GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, 0);
 					GetComponent<Rigidbody2D>().AddForce(Vector3.up * 5.5f, ForceMode2D.Impulse);
 					if(hitLeft.distance > 1 || hitRight.distance > 1) {	
-						// jumpBitch blocks another jump for 0.2 s when the wall is further than 1
+						// jumpLocked blocks another jump for 0.2 s when the wall is further than 1
 						// unit.
-						jumpBitch = true;
+						jumpLocked = true;
 						yield return new WaitForSeconds(0.2f);
-						jumpBitch = false;
+						jumpLocked = false;
 					}
 				}
 
@@ -246,7 +245,7 @@ public class HeroController : MonoBehaviour {
 		yield return new WaitForSeconds(0.1f);
 		// Shrinks the hero before removing him; the hero respawns 1 s after touching fire.
 		gameObject.transform.localScale = new Vector3(0.5f,0.5f,0f);
-		Alive = true;
+		Dying = true;
 		speed = 0;
 		yield return new WaitForSeconds(0.9f);
 		Destroy(gameObject);
