@@ -13,7 +13,7 @@ public class ScoreManager : MonoBehaviour
     public static bool Pause;
     private int AllScore;
     private string lvl;
-    private int prom,prom1,prom2,prom3;
+    private int shownScore,timeStep,shownTime,shownGeneralScore;
     private GameObject Star1, Star2, Star3, A, B, C;
     public static int Acounter;
     public static int TimeInGame;
@@ -228,12 +228,12 @@ public class ScoreManager : MonoBehaviour
     IEnumerator ScorePlus()
     {
         //Score
-        prom = AllScore / 10;
-        while (prom < AllScore)
+        shownScore = AllScore / 10;
+        while (shownScore < AllScore)
         {
-            prom = prom +AllScore/10;
+            shownScore = shownScore +AllScore/10;
             yield return new WaitForSeconds(0.05f);
-            Score.text = "Score: " + prom + "\nStars: " + "\nTime: " + time+"\nGeneral: "+generalScore;
+            Score.text = "Score: " + shownScore + "\nStars: " + "\nTime: " + time+"\nGeneral: "+generalScore;
         }
         // Stars appear one per second with a quiet chime; zero stars shows none.
         switch (GameManager.StarsNumber)
@@ -261,26 +261,26 @@ public class ScoreManager : MonoBehaviour
                 break;
         }
         //Time
-        //Getting prom
+        //Getting timeStep
         if (GameManager.TimeArray[GameManager.LvlNumber] >= 50)
         {
-            prom1 = GameManager.TimeArray[GameManager.LvlNumber]/5;
+            timeStep = GameManager.TimeArray[GameManager.LvlNumber]/5;
         }
         if (GameManager.TimeArray[GameManager.LvlNumber] >= 100)
         {
-            prom1 = GameManager.TimeArray[GameManager.LvlNumber] / 10;
+            timeStep = GameManager.TimeArray[GameManager.LvlNumber] / 10;
         }
         else if (GameManager.TimeArray[GameManager.LvlNumber] < 50)
         {
-            prom1 = 2;
+            timeStep = 2;
         }
         // With a time of 0 the loop never runs and the Time line stays blank.
-        while (prom2 < GameManager.TimeArray[GameManager.LvlNumber])
+        while (shownTime < GameManager.TimeArray[GameManager.LvlNumber])
         {
-            prom2 = System.Math.Min(prom2 + prom1, GameManager.TimeArray[GameManager.LvlNumber]);
-            time = prom2.ToString();
+            shownTime = System.Math.Min(shownTime + timeStep, GameManager.TimeArray[GameManager.LvlNumber]);
+            time = shownTime.ToString();
             yield return new WaitForSeconds(0.01f);
-            Score.text = "Score: " + prom + "\nStars: "+ "\nTime: " + time + "\nGeneral: " + generalScore;
+            Score.text = "Score: " + shownScore + "\nStars: "+ "\nTime: " + time + "\nGeneral: " + generalScore;
         }
         // Read again because GetScore may already have stored the grade; the fresh value stops
         // CountA from rising twice for one run.
@@ -323,19 +323,19 @@ public class ScoreManager : MonoBehaviour
         if (PlayerPrefs.GetInt("GeneralScore") == AllScore)
         {
             generalScore = AllScore.ToString();
-            Score.text = "Score: " + prom + "\nStars: " + "\nTime: " + time + "\nGeneral: " + generalScore;
+            Score.text = "Score: " + shownScore + "\nStars: " + "\nTime: " + time + "\nGeneral: " + generalScore;
         }
         else
         {
             // Counts from the total minus this score up to the total in tenths of the score. For
             // example, a total of 400 and a score of 150 show 265, 280, …, 400.
-            prom3 = PlayerPrefs.GetInt("GeneralScore") - AllScore;
-            while (prom3 < GameManager.GeneralScore)
+            shownGeneralScore = PlayerPrefs.GetInt("GeneralScore") - AllScore;
+            while (shownGeneralScore < GameManager.GeneralScore)
             {
-                prom3 = prom3 + (AllScore / 10);
-                generalScore = prom3.ToString();
+                shownGeneralScore = shownGeneralScore + (AllScore / 10);
+                generalScore = shownGeneralScore.ToString();
                 yield return new WaitForSeconds(0.05f);
-                Score.text = "Score: " + prom + "\nStars: " + "\nTime: " + time + "\nGeneral: " + generalScore;
+                Score.text = "Score: " + shownScore + "\nStars: " + "\nTime: " + time + "\nGeneral: " + generalScore;
             }
         }
         // Writes the grade, CountA and the total to disk.

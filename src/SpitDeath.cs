@@ -12,7 +12,7 @@ public class SpitDeath : MonoBehaviour, IButtonWork
     public float speed = 10f;
     float scale;
     float deathTime;
-    GameObject huy;
+    GameObject projectile;
     float rotation;
     /// <summary>
     /// Static, so the most recently started SpitDeath sets this value for every SpitCollide.
@@ -64,33 +64,33 @@ public class SpitDeath : MonoBehaviour, IButtonWork
     /// </summary>
     IEnumerator Shoot()
     {
-        huy = (GameObject)Instantiate(spit);
+        projectile = (GameObject)Instantiate(spit);
 
-        huy.transform.parent = transform;
-        huy.transform.position = transform.position;
+        projectile.transform.parent = transform;
+        projectile.transform.position = transform.position;
 
         // Rotations of 90 and 270 shoot down and up; the angle is rounded, so a value read back a
         // little off the whole degree still matches.
-        if ((int)System.Math.Round(transform.eulerAngles.z) == 90)
+        if (System.Math.Round(transform.eulerAngles.z) == 90)
         {
-            huy.transform.localRotation = Quaternion.Euler(0, 0, 180);
-            huy.transform.rigidbody2D.AddForce(Vector3.down * speed, ForceMode2D.Impulse);
+            projectile.transform.localRotation = Quaternion.Euler(0, 0, 180);
+            projectile.transform.rigidbody2D.AddForce(Vector3.down * speed, ForceMode2D.Impulse);
         }
         else
         {
-            if ((int)System.Math.Round(transform.eulerAngles.z) == 270)
+            if (System.Math.Round(transform.eulerAngles.z) == 270)
             {
-                huy.transform.localRotation = Quaternion.Euler(0, 0, 180);
-                huy.transform.rigidbody2D.AddForce(Vector3.up * speed, ForceMode2D.Impulse);
+                projectile.transform.localRotation = Quaternion.Euler(0, 0, 180);
+                projectile.transform.rigidbody2D.AddForce(Vector3.up * speed, ForceMode2D.Impulse);
             }
             else
             {
                 if (scale > 0)
                 {
                     // Flips the sprite so it faces the direction of travel.
-                    huy.transform.localScale = new Vector2(huy.transform.localScale.x * -1, huy.transform.localScale.y);
+                    projectile.transform.localScale = new Vector2(projectile.transform.localScale.x * -1, projectile.transform.localScale.y);
                 }
-                huy.transform.rigidbody2D.AddForce(Vector3.left * speed * scale, ForceMode2D.Impulse);
+                projectile.transform.rigidbody2D.AddForce(Vector3.left * speed * scale, ForceMode2D.Impulse);
             }
         }
        
@@ -98,8 +98,8 @@ public class SpitDeath : MonoBehaviour, IButtonWork
         {
             MusicManager.Spit();
             yield return new WaitForSeconds(cooldown);
-            huy.transform.position = transform.position;
-            huy.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+            projectile.transform.position = transform.position;
+            projectile.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
         }
     }
 }
