@@ -4,7 +4,7 @@ public class ChahgeBG : MonoBehaviour {
 
 	private Color32[] BgColor = new Color32 [6];
 	private GameObject Grass;
-	private int spectre;
+	private int colorIndex;
 	
 	void Start () {
 		Grass = GameObject.Find("Grass");
@@ -19,9 +19,9 @@ public class ChahgeBG : MonoBehaviour {
 
 
 		// Max is exclusive for ints, so 0..5 covers the whole array.
-		spectre = Random.Range (0,6);
-		GetComponent<SpriteRenderer>().color = BgColor [spectre];
+		colorIndex = Random.Range (0,6);
+		GetComponent<SpriteRenderer>().color = BgColor [colorIndex];
 		// Grass gets the same colour as the background.
-		Grass.GetComponent<SpriteRenderer>().color = BgColor [spectre];
+		Grass.GetComponent<SpriteRenderer>().color = BgColor [colorIndex];
 	}
 }

@@ -3,8 +3,8 @@ using UnityEngine;
 public class DeathAndTimeScore : MonoBehaviour {
 
     public UILabel MyLabl;
-    string tm;
-    string how;
+    string unit;
+    string amount;
     int i;
     void Start()
     {
@@ -14,14 +14,14 @@ public class DeathAndTimeScore : MonoBehaviour {
         // gives 2 min.
         if (i <= 60)
         {
-            how = i.ToString();
-            tm = "sec";
+            amount = i.ToString();
+            unit = "sec";
         }
         else if (i < 3600 && i > 60)
         {
             i = i / 60;
-            how = i.ToString();
-            tm = "min";
+            amount = i.ToString();
+            unit = "min";
         }
         else if (i >= 3600)
         {
@@ -29,10 +29,10 @@ public class DeathAndTimeScore : MonoBehaviour {
             float f = i % 3600;
             f = (int)(f / 60);
             i = i / 3600;
-            how = i.ToString() + " hours " + f.ToString() +" min";
+            amount = i.ToString() + " hours " + f.ToString() +" min";
         }
 
-        MyLabl.text = "Fails: " + PlayerPrefs.GetInt("Death") + "\nTime: " + how + " " + tm;
+        MyLabl.text = "Fails: " + PlayerPrefs.GetInt("Death") + "\nTime: " + amount + " " + unit;
     }
 
 	void Update () {

@@ -2,13 +2,13 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Moves up and down continuously until DoSome sets death.
+/// Moves up and down continuously until DoSome sets stop.
 /// </summary>
 public class ObjectAction : MonoBehaviour, IButtonWork
 {
 
     float alpha = 1;
-    bool death;
+    bool stop;
     float speed = 10f;
     public float sec;
     Vector2 pos;
@@ -27,16 +27,16 @@ public class ObjectAction : MonoBehaviour, IButtonWork
 
     public void DoSome()
     {
-        death = true;
+        stop = true;
     }
     /// <summary>
     /// Each leg is 40 steps of fixedDeltaTime * speed. With the default 0.02 s step that gives 0.2
-    /// units per step, 8 units per leg, so the object ends where it began. death is checked only
+    /// units per step, 8 units per leg, so the object ends where it began. stop is checked only
     /// after a full cycle.
     /// </summary>
     public IEnumerator SetActive()
     {
-        while (!death)
+        while (!stop)
         {
             for (int i = 0; i < 40; i++)
             {

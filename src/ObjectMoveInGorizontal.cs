@@ -8,7 +8,7 @@ public class ObjectMoveInGorizontal : MonoBehaviour, IButtonWork
 {
 
     float alpha = 1;
-    bool death;
+    bool stop;
     float speed = 10f;
     public float sec;
     Vector2 pos;
@@ -33,15 +33,15 @@ public class ObjectMoveInGorizontal : MonoBehaviour, IButtonWork
 
     public void DoSome()
     {
-        death = true;
+        stop = true;
     }
     /// <summary>
-    /// death is checked only after a full left/right cycle, so the object stops back at its
+    /// stop is checked only after a full left/right cycle, so the object stops back at its
     /// starting x.
     /// </summary>
     public IEnumerator SetActive()
     {
-        while(!death)
+        while(!stop)
         {
             
             for (int i = 0; i < 40; i++)

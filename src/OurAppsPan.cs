@@ -56,7 +56,7 @@ public class OurAppsPan : MonoBehaviour {
 	bool downloaded = false;
 	
 	public string url = "http://apps.example/games/OurApps.xml";
-	string ss = string.Empty;
+	string xmlText = string.Empty;
 
 	bool horizontal = true;//to define case of camera landscape or portrait
 	
@@ -76,7 +76,7 @@ public class OurAppsPan : MonoBehaviour {
 		yield return www;
 		if (www.error == null)
 		{
-            ss = www.text;
+            xmlText = www.text;
             GetGames();
 			downloaded = true;
 		}else
@@ -86,9 +86,9 @@ public class OurAppsPan : MonoBehaviour {
 	}
 	void GetGames()
 	{
-        mdl_GameInfo[] ms = Utils.XMLSerializator<mdl_GameInfo[]>.Deserialize(ss);
+        mdl_GameInfo[] games = Utils.XMLSerializator<mdl_GameInfo[]>.Deserialize(xmlText);
 		
-		foreach(mdl_GameInfo g in ms)
+		foreach(mdl_GameInfo g in games)
 		{
 			GameInfoSet.Add(g);
 		}
