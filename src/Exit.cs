@@ -31,10 +31,7 @@ public class Exit : MonoBehaviour {
             HeroController.gravity = 0;
             // A Lerp with t = 1 returns the end point, so this snaps the hero onto the exit.
             coll.gameObject.transform.position = Vector3.Lerp(coll.gameObject.transform.position, gameObject.transform.position, 1f);
-            Rigidbody2D rig = coll.gameObject.rigidbody2D;
-            Vector2 vel = new Vector2(0, 0);
-            coll.gameObject.transform.rigidbody2D.velocity = vel;
-            rig.velocity = vel;
+            coll.gameObject.rigidbody2D.velocity = Vector2.zero;
             // Direction 0 stops player input while he spins.
             GameManager.direction = 0;
             // 17 turns of 50° every 0.1 s make about 1.7 s of spin, 850° in total.

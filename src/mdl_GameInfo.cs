@@ -48,9 +48,7 @@ public class mdl_GameInfo
 	
 	public string Serialize()
 	{
-		string data = null;
-        data = XMLSerializator<mdl_GameInfo>.Serialize(this);
-		return data;
+		return XMLSerializator<mdl_GameInfo>.Serialize(this);
 	}
 	
 	/// <summary>

@@ -43,7 +43,6 @@ namespace Utils
                     BindingFlags.Public | 
                     BindingFlags.Instance);
 
-            int i = 0;
             foreach (FieldInfo fi in f_Infos) 
             {
                 try 
@@ -57,7 +56,6 @@ namespace Utils
                 catch (Exception) 
                 {
                 }
-                i++;
             }
         }
     }
