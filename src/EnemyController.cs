@@ -21,8 +21,8 @@ public class EnemyController : MonoBehaviour {
 	private RaycastHit2D hitRight;
 	private RaycastHit2D hitDown;
 	
-	private float timer;
-	private float timer2;
+	private float jumpTimer;
+	private float cooldownTimer;
 	public Animator anim;
 	
 	/// <summary>
@@ -50,21 +50,21 @@ public class EnemyController : MonoBehaviour {
 
 		// After 0.5 s of jump time the jump closes, then a 1 s cooldown runs before CanJump is set
 		// again.
-		if (timer >= 0.5f) {
+		if (jumpTimer >= 0.5f) {
 			CanJump = false;
-			timer = 0f;		
+			jumpTimer = 0f;		
 		}
-		if (timer == 0f) {
-			timer2 += Time.deltaTime;
-			if (timer2 >= 1) {
-				timer2 = 0f;
+		if (jumpTimer == 0f) {
+			cooldownTimer += Time.deltaTime;
+			if (cooldownTimer >= 1) {
+				cooldownTimer = 0f;
 				CanJump = true;
 			}		
 		}
 
 		// Only jumps while the hero is jumping, so enemies mirror the hero's jumps.
 		if (HeroController.HeroJump && CanJump && (Jump)) {
-			timer += Time.deltaTime;
+			jumpTimer += Time.deltaTime;
 			Speed = MoveSpeed;
 			anim.SetBool("Jump", true);
 			GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, 0);

@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 public class SawBot : MonoBehaviour {
 
-	private int i = 2;
+	private int baseSortingOrder = 2;
 
 	private GameObject Saw1;
 	private GameObject Blood;
@@ -30,7 +30,7 @@ public class SawBot : MonoBehaviour {
 			GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Sprites/BloodSawBot");
 			GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,1f);
 			// Drawn above sorting order 2 so the bloody saw shows on top.
-			GetComponent<SpriteRenderer>().sortingOrder = i + 1;
+			GetComponent<SpriteRenderer>().sortingOrder = baseSortingOrder + 1;
 
 			GameObject blood;
 			blood = Instantiate(Blood) as GameObject;

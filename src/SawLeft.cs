@@ -11,7 +11,7 @@ public class SawLeft : MonoBehaviour {
     GameObject Blood;
     GameObject Smoke;
     float alpha = 1;
-    int i = 2;
+    int baseSortingOrder = 2;
     void Start() {
         Saw1 = GameObject.Find("Saw");
         Blood = (GameObject)Resources.Load("Blood", typeof(GameObject));
@@ -30,7 +30,7 @@ public class SawLeft : MonoBehaviour {
             gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Sprites/BloodSawLeft");
             gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
             // Draws the bloody saw one layer above sorting order 2.
-            gameObject.GetComponent<SpriteRenderer>().sortingOrder = i+1;
+            gameObject.GetComponent<SpriteRenderer>().sortingOrder = baseSortingOrder+1;
             GameObject blood = (GameObject)Instantiate(Blood);
             blood.transform.position = other.transform.position;
             // The hero is destroyed before the wait, so other.transform must not be read after

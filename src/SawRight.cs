@@ -10,7 +10,7 @@ public class SawRight : MonoBehaviour {
     GameObject Blood;
     GameObject Smoke;
     float alpha = 1;
-    int i = 2;
+    int baseSortingOrder = 2;
     void Start() {
         Saw1 = GameObject.Find("Saw");
         Blood = (GameObject)Resources.Load("Blood", typeof(GameObject));
@@ -28,7 +28,7 @@ public class SawRight : MonoBehaviour {
             MusicManager.DeathSounds();
             gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Sprites/BloodSaw");
             gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
-            gameObject.GetComponent<SpriteRenderer>().sortingOrder = i + 1;
+            gameObject.GetComponent<SpriteRenderer>().sortingOrder = baseSortingOrder + 1;
             GameObject blood = (GameObject)Instantiate(Blood);
             blood.transform.position = other.transform.position;
             // The hero is destroyed before the wait, so other.transform must not be read after

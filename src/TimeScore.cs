@@ -6,33 +6,33 @@ public class TimeScore : MonoBehaviour {
 
 	public UILabel myLabel;
 
-    float timer2;
-    float timer;
+    float levelTime;
+    float totalTime;
  
 	// Use this for initialization
 	void Start () {
 
         // The total play time is kept in whole seconds, so each session loses its fractional part
         // when it starts.
-        timer = PlayerPrefs.GetInt("Time");
+        totalTime = PlayerPrefs.GetInt("Time");
 		 
 	}
 	 
 	// Update is called once per frame
 	void Update () {
-		 timer += Time.deltaTime;
+		 totalTime += Time.deltaTime;
 		 // This writes to PlayerPrefs every frame. The value only changes once per whole second.
-		 PlayerPrefs.SetInt("Time", (int)timer);
+		 PlayerPrefs.SetInt("Time", (int)totalTime);
         if (!GameManager.TimerEnd)
         {
-            timer2 += Time.deltaTime;
-            myLabel.text = "Time: " + (int)timer2;
+            levelTime += Time.deltaTime;
+            myLabel.text = "Time: " + (int)levelTime;
         }
         else
         {
             // TimerEnd works as a one-shot signal: this stores the level time, clears the signal
             // and saves the score. The array must have an index for LvlNumber.
-            GameManager.TimeArray[GameManager.LvlNumber] = (int)timer2;
+            GameManager.TimeArray[GameManager.LvlNumber] = (int)levelTime;
             GameManager.TimerEnd = false;
             GameManager.SetScore ();
         }
